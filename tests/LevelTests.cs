@@ -21,9 +21,9 @@ public class LevelTests : GameTest
     public void AdsFollowTheScenes()
     {
         Assert.Equal(new[] { "banner shown" }, Printed());
+        Assert.True(AdmobControl.instance.isRequestInads);
         Run("scene 1");
         Assert.Equal(new[] { "banner hidden", "banner destroyed", "banner shown", "sound: Help" }, Printed());
-        Assert.True(AdmobControl.instance.isRequestInads);
         Find<Animator>("Thang").SetTrigger("thang");
         Run("wait 1.1");
         Assert.Equal(new[] { "Thang: thang", "interstitial shown" }, Printed());
