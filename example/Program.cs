@@ -48,8 +48,12 @@ public static class Program
             return "unknown command: " + word[0];
         }
         float[] number = new float[word.Length];
-        if (word.Length != usage.Split(' ').Length || (word[0] != "press" && !word.Skip(1).Select((w, i) =>
-            float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out number[i + 1])).All(ok => ok)))
+        bool read = word.Length == usage.Split(' ').Length;
+        for (int i = 1; read && word[0] != "press" && i < word.Length; i++)
+        {
+            read = float.TryParse(word[i], NumberStyles.Float, CultureInfo.InvariantCulture, out number[i]);
+        }
+        if (!read)
         {
             return "usage: " + usage;
         }
