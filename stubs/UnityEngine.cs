@@ -428,7 +428,8 @@ namespace UnityEngine
                     Call(script, "Awake");
                 }
             }
-            foreach (MonoBehaviour script in Scripts())
+            List<MonoBehaviour> scripts = Scripts();
+            foreach (MonoBehaviour script in scripts)
             {
                 if (Live(script) && !script.started)
                 {
@@ -436,7 +437,7 @@ namespace UnityEngine
                     Call(script, "Start");
                 }
             }
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in scripts)
             {
                 if (Live(script) && script.started)
                 {
@@ -450,7 +451,7 @@ namespace UnityEngine
                     Step(routine);
                 }
             }
-            foreach (GameObject o in doomed.Distinct().ToList())
+            foreach (GameObject o in doomed.ToList())
             {
                 Remove(o);
             }
