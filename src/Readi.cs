@@ -12,6 +12,7 @@ public class Readi : MonoBehaviour {
     public bool tg;
     private DiChuyen diChuyen;
     public GameObject hd;
+    private bool dangCho;
     void Awake()
     {
         diChuyen = GameObject.FindGameObjectWithTag("GameController").GetComponent<DiChuyen>();
@@ -21,9 +22,12 @@ public class Readi : MonoBehaviour {
 
     void Update()
     {
-        // A coroutine is started every frame, so several 1.5 second waits can overlap and set the
-        // trigger more than once.
-        StartCoroutine("Wait");
+        // A coroutine is started every frame until one of them begins the 1.5 second wait, so the
+        // trigger is set once.
+        if (dangCho == false)
+        {
+            StartCoroutine("Wait");
+        }
     }
 
     IEnumerator Wait()
@@ -32,6 +36,7 @@ public class Readi : MonoBehaviour {
 		{
             if (diChuyen.ctr == 5)
             {
+                dangCho = true;
                 yield return new WaitForSeconds(1.5f);
                 animReady.SetTrigger("ready");
             }
