@@ -45,20 +45,26 @@ public class AdmobControl : MonoBehaviour {
 
     /// <summary>
     /// Loading the interstitial depends on the banner: it is requested when the banner either loads
-    /// or fails.
+    /// or fails, unless one has already been requested.
     /// </summary>
     public void HandleOnAdLoaded(object sender, EventArgs args)
     {
-        RequestInterstitial();
-        isRequestInads = true;
+        if (!isRequestInads)
+        {
+            RequestInterstitial();
+            isRequestInads = true;
+        }
     }
 
     public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         print("Interstitial Failed to load: " + args.Message);
         // Despite the message, this is the banner's failure handler.
-        RequestInterstitial();
-        isRequestInads = true;
+        if (!isRequestInads)
+        {
+            RequestInterstitial();
+            isRequestInads = true;
+        }
     }
 
 
