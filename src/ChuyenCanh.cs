@@ -52,7 +52,7 @@ public class ChuyenCanh : MonoBehaviour {
                 {
                     if (kt < 2)
                     {
-                        chuyenground.dot[kt + 1].SendMessage("abc");
+                        chuyenground.dot[kt + 1].SendMessage("BatDot");
                         tt = false;
                     }
                 }
@@ -60,7 +60,7 @@ public class ChuyenCanh : MonoBehaviour {
                 {
                     if (kt > 0)
                     {
-                        chuyenground.dot[kt - 1].SendMessage("abc");
+                        chuyenground.dot[kt - 1].SendMessage("BatDot");
                         tt = false;
                     }
                 }

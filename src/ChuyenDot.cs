@@ -8,7 +8,7 @@ public class ChuyenDot : MonoBehaviour {
     public GameObject dotcl1, dotcl2;
     public Material mat1, mat2;
 
-	void abc ()
+	void BatDot ()
 	{
         // Renderer.material returns an instance, hence the " (Instance)" suffix in the name.
         if(GetComponent<Renderer>().material.name == "Dot-Off (Instance)")

@@ -13,7 +13,7 @@ public class ChuyenGround : MonoBehaviour {
     private void Awake()
 	{
         // "trm" defaults to 0, so the first page is shown on first launch.
-        dot[PlayerPrefs.GetInt("trm")].SendMessage("abc");
+        dot[PlayerPrefs.GetInt("trm")].SendMessage("BatDot");
         transform.position = new Vector3(-50 * PlayerPrefs.GetInt("trm"), 0, 0);
     }
 	void Update () {
