@@ -12,8 +12,7 @@ public class AdjSound : MonoBehaviour {
 	void Start ()
 	{
         s1 = GetComponent<Slider>();
-        GameObject othersound = SoundControl._instance.gameObject;
-        mainsound = othersound.GetComponent<AudioSource>();
+        mainsound = SoundControl._instance.GetComponent<AudioSource>();
     }
 	
 	void Update ()

@@ -21,8 +21,7 @@ public class AdmobControl : MonoBehaviour {
 
     public void RequestBanner()
     {
-        string AdUnitId = bannerID;
-        bannerView = new BannerView(AdUnitId, AdSize.Banner, AdPosition.Top);
+        bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Top);
         // Called when an ad request has successfully loaded.
         bannerView.OnAdLoaded += HandleOnAdLoaded;
         // Called when an ad request failed to load.
@@ -71,9 +70,8 @@ public class AdmobControl : MonoBehaviour {
 
     public void RequestInterstitial()
     {
-        string AdUnitId = InadsID;
         // Initialize an InterstitialAd.
-        interstitial = new InterstitialAd(AdUnitId);
+        interstitial = new InterstitialAd(InadsID);
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();

@@ -117,8 +117,7 @@ public class CheckAnh : MonoBehaviour {
                 {
                     if (anhSS1.GetComponent<Image>().sprite.name == anhSS2.GetComponent<Image>().sprite.name)
                     {
-                        AudioSource aud = aut;
-                        aud.Play();
+                        aut.Play();
                         // Every cover whose Image is disabled is destroyed, which turns its
                         // HienAnh into the matched state.
                         for (int i = 0; i < ground.Length; i++)
@@ -159,8 +158,7 @@ public class CheckAnh : MonoBehaviour {
             {
                 if(anhSS1.GetComponent<Image>().sprite.name == anhSS2.GetComponent<Image>().sprite.name && anhSS1.GetComponent<Image>().sprite.name == anhSS3.GetComponent<Image>().sprite.name)
 				{
-                    AudioSource aud = aut;
-                    aud.Play();
+                    aut.Play();
                     for (int i = 0; i < ground.Length; i++)
                     {
                         if (ground[i] != null && ground[i].GetComponent<Image>().enabled == false)

@@ -55,6 +55,6 @@ public class HienAnh : MonoBehaviour
     /// </summary>
     public void Des()
 	{
-        UnityEngine.Object.Destroy(gameObject);
+        Destroy(gameObject);
     }
 }
