@@ -17,15 +17,15 @@ public class GetSao : MonoBehaviour {
         {
             // The build index n is stored under the name of star object n-1, so scene 1 maps to
             // element 0 and the arrays must follow build order.
-            PlayerPrefs.SetInt((sao1[(Sao1.sao1) - 1]).name, Sao1.sao1);
+            PlayerPrefs.SetInt(sao1[Sao1.sao1 - 1].name, Sao1.sao1);
         }
         if (Sao2.sao2 != 0)
         {
-            PlayerPrefs.SetInt((sao2[(Sao2.sao2) - 1]).name, Sao2.sao2);
+            PlayerPrefs.SetInt(sao2[Sao2.sao2 - 1].name, Sao2.sao2);
         }
         if (Sao3.sao3 != 0)
         {
-            PlayerPrefs.SetInt((sao3[(Sao3.sao3) - 1]).name, Sao3.sao3);
+            PlayerPrefs.SetInt(sao3[Sao3.sao3 - 1].name, Sao3.sao3);
         }
         PlayerPrefs.Save();
 

@@ -95,19 +95,19 @@ public class Moveround : MonoBehaviour {
 
             // Speed grows with the distance to the target divided by 3, so every tile arrives at
             // roughly the same time.
-            tocdo = tocdott * (((diChuyen.viTri[i]) - (diChuyen.viTri[(so)])).magnitude / 3);
+            tocdo = tocdott * ((diChuyen.viTri[i] - diChuyen.viTri[so]).magnitude / 3);
 
             if (i == sobatdau)
             {
-                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[(so)], tocdo * Time.deltaTime);
+                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[so], tocdo * Time.deltaTime);
             }
             else
             {
                 // A tile starts moving only after the tile before it has left its own slot by more
                 // than distance, which staggers the rotation.
-                if (((diChuyen.doiTuong[i - 1].transform.position) - (diChuyen.viTri[i - 1])).magnitude > distance)
+                if ((diChuyen.doiTuong[i - 1].transform.position - diChuyen.viTri[i - 1]).magnitude > distance)
                 {
-                    diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[(so)], tocdo * Time.deltaTime);
+                    diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[so], tocdo * Time.deltaTime);
                 }
             }
         }
@@ -121,14 +121,14 @@ public class Moveround : MonoBehaviour {
         {
             for (int i = sobatdau; i < sogih; i++)
             {
-                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[(so) - (i)], tocdott * Time.deltaTime);
+                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[so - i], tocdott * Time.deltaTime);
             }
         }
         else
         {
             for (int i = sobatdau; i < sogih; i++)
             {
-                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[(i)], tocdott * Time.deltaTime);
+                diChuyen.doiTuong[i].transform.position = Vector3.MoveTowards(diChuyen.doiTuong[i].transform.position, diChuyen.viTri[i], tocdott * Time.deltaTime);
             }
         }
     }
