@@ -131,10 +131,9 @@ public class CheckAnh : MonoBehaviour {
                     }
                     else
                     {
-                                                // On a mismatch the first two hidden covers are
-                                                // shown again; lastmove then lets Moveround shuffle
-                                                // the board.
-                                                for (int i = 0; i < ground.Length; i++)
+                        // On a mismatch the first two hidden covers are shown again; lastmove
+                        // then lets Moveround shuffle the board.
+                        for (int i = 0; i < ground.Length; i++)
                         {
                             if (ground[i] != null && ground[i].GetComponent<Image>().enabled == false)
                             {

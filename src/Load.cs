@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// LoadS is not called from code here; it can be reached through SendMessage or an animation event.
+/// LoadS is the animation event of the win and lose screens: it shows the interstitial.
 /// </summary>
 public class Load : MonoBehaviour {
 

@@ -42,9 +42,8 @@ public class Moveround : MonoBehaviour {
         gandom = false;
         ganan = false;
         socong = 1;
-        // som2 is the index sum that mirrors a range: tile i moves to viTri[som2 - i]. For example
-        // start 2 and count 4 give som2 5, so 2 swaps with 3... target index 5-2=3; indices 2..5
-        // map onto 3..0 only when sogihm2 is an end index.
+        // som2 is the index sum that mirrors the range sobatdaum2 .. sogihm2 - 1: tile i moves to
+        // viTri[som2 - i], so the first and the last tile of the range trade places.
         som2 = sobatdaum2 + sogihm2 - 1;
         dem1 = 1;
         dem = 1;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the star sound, likely from an animation event.
+/// Plays the star sound from the star animation's event.
 /// </summary>
 public class SoundSao : MonoBehaviour {
 
